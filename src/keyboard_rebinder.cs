@@ -1,0 +1,25 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+public class Keyboard_rebinder : linux_moment
+{
+    /// <summary>
+    /// Each pair is swapped in order. A key appearing in two pairs takes part in both swaps.
+    /// </summary>
+    public List<(KeyCode, KeyCode)> tochange = new List<(KeyCode, KeyCode)>();
+    public override void Fix()
+    {
+        // Clears every swap, not only those in tochange.
+        key_bind_changer.ResetKeybinds();
+    }
+
+    public override void Invoke()
+    {
+        foreach (var tuple in tochange)
+        {
+            KeyCode key1 = tuple.Item1;
+            KeyCode key2 = tuple.Item2;
+            key_bind_changer.SwapKeybinds(key1, key2);
+        }
+    }
+}

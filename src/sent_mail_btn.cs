@@ -1,0 +1,28 @@
+using TMPro;
+using UnityEngine;
+
+public class sent_mail_btn : MonoBehaviour
+{
+    public TMP_InputField to;
+    public TMP_InputField subject;
+    public TMP_InputField body;
+
+    // Start is called before the first frame update
+    void Start()
+    {
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+    }
+
+    public void OnClick()
+    {
+        string toS = to.text;
+        string subjS = subject.text;
+        string bodyS = body.text;
+        // The task manager decides whether the entered address, subject and body complete a task.
+        task_manager.instance.TryCompleteMailToTask(toS, subjS, bodyS);
+    }
+}
