@@ -31,6 +31,7 @@ public class audio_player : program
         }
         else
         {
+            source.clip = song;
             source.Play();
             progress_animator.speed = 1f;
         }

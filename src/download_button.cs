@@ -26,7 +26,7 @@ public class download_button : MonoBehaviour
     {
         // Every click renames the same shared icon, so the downloaded file takes this button's
         // Name.
-        icon.gameObject.GetComponent<desktop_icon>().name = Name;
+        icon.gameObject.GetComponent<desktop_icon>().Name = Name;
         // The Contains check keeps repeated clicks from listing the same icon twice in the
         // downloads folder.
         if(!settings_instance.downloads_folder.files_in_folder.Contains(icon.gameObject.GetComponent<desktop_icon>()))

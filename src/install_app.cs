@@ -18,14 +18,17 @@ public class install_app : program
     public void StartAnimating()
     {
         clip.Play();
+        StartCoroutine(WaitUntilPlayed());
     }
     /// <summary>
-    /// Waits for the install animation to finish. It then hides the desktop and shows the terminal.
+    /// Waits for the install animation to finish. It then hides the desktop, shows the terminal and
+    /// completes the install task.
     /// </summary>
     public IEnumerator WaitUntilPlayed()
     {
         yield return new WaitUntil(() => !clip.isPlaying);
         desktop.gameObject.SetActive(false);
         terminal.gameObject.SetActive(true);
+        task_manager.instance.TryCompleteInstallProgramTask();
     }
 }

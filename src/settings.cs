@@ -42,6 +42,8 @@ public class settings : program
     }
     public DateTime GetTimeWithOffset()
     {
+        // Read from the real clock on every call, so the time runs whether or not Settings is open.
+        current_time = System.DateTime.Now;
         return current_time + offset;
     }
     public void OpenDownloadsBrowser()
@@ -53,11 +55,5 @@ public class settings : program
         file_browser.instance.Setup();
         Desktop.instance.OpenApplication(downloads_folder.icon);
         file_browser.instance.ShowFolder((downloads_folder as folder_icon));
-    }
-    
-    void Update()
-    {
-        // Updated every frame from the real clock. The offset is added only in GetTimeWithOffset.
-        current_time = System.DateTime.Now;
     }
 }

@@ -132,7 +132,7 @@ public class terminal : MonoBehaviour
     void reset_graphics()
     {
         outputField.text += "reseting graphisc drivers\n";
-        // Only hides the window; no task is completed here.
+        task_manager.instance.TryCompleteOpenRestartGraphicsDrivers();
         terminalWindow.SetActive(false);
     }
 
