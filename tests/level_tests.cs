@@ -68,6 +68,7 @@ public class level_tests : level_test
         Hit("Mole2", mole => mole.linuxMole);
         Assert.Equal(-5, whack_a_mole_btn.score);
         Hit("Mole3", mole => mole.appleMole);
+        Find<whack_a_mole_btn>("Mole4").DesiredWaitTime = DateTime.Now.AddMinutes(1);
         Run("click Mole4");
         Assert.Equal("Score: 15", Find<TMP_Text>("Score").text);
         while (whack_a_mole_btn.score < 200)

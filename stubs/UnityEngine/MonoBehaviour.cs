@@ -103,7 +103,7 @@ namespace UnityEngine
         /// </summary>
         internal static bool live;
 
-        public static int frameCount { get; private set; }
+        internal static int frameCount { get; private set; }
 
         /// <summary>
         /// One frame: typed keys into the focused field, Start where it is due, the host's pointer
