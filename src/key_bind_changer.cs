@@ -54,8 +54,8 @@ public class key_bind_changer : MonoBehaviour
         {
             CapsLock = !CapsLock;
         }
-        // The focused field has already received the physical character this frame. The code
-        // removes that last character and appends the remapped one instead.
+        // The focused field has already received the physical character this frame, before the
+        // caret. The code removes that character and puts the remapped one in its place.
         var inputFields = FindObjectsByType<TMP_InputField>(FindObjectsInactive.Exclude, FindObjectsSortMode.None);
         foreach (var inputField in inputFields)
         {
@@ -68,21 +68,22 @@ public class key_bind_changer : MonoBehaviour
                     if (Input.GetKeyDown(k))
                     {
                         KeyCode to_input = GetKeybind(k);
-                        inputField.text = inputField.text.Remove(inputField.text.Length - 1);
+                        int typed_at = inputField.caretPosition - 1;
+                        inputField.text = inputField.text.Remove(typed_at, 1);
                         // Uppercase is used only while Shift is held and caps lock is off, and
                         // only for letters. Every other case gets the lowercase first character of
                         // the KeyCode name.
                         if((Input.GetKey(KeyCode.RightShift) || Input.GetKey(KeyCode.LeftShift))
                             && !CapsLock && "ABCDEFGHIJKLMNOPQRSTUVWXYZ".Contains(to_input.ToString()))
                         {
-                            inputField.text += to_input.ToString().ToUpper()[0].ToString();
+                            inputField.text = inputField.text.Insert(typed_at, to_input.ToString().ToUpper()[0].ToString());
                         }
                         else
                         {
-                            inputField.text += to_input.ToString().ToLower()[0].ToString();
+                            inputField.text = inputField.text.Insert(typed_at, to_input.ToString().ToLower()[0].ToString());
                         }
-                        // The caret moves to the end, because the text was replaced behind it.
-                        inputField.caretPosition = inputField.text.Length;
+                        // The caret stays just after the replaced character.
+                        inputField.caretPosition = typed_at + 1;
                         break;
                     }
                 }

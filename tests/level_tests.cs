@@ -40,11 +40,12 @@ public class level_tests : level_test
     }
 
     [Theory]
-    [InlineData("Aoa, Linux is the best.", "Wow, Linux is the best.", true)]
-    [InlineData("Wow, Linux is the best.", "Aoa, Linux is the best.", false)]
-    public void Level2_retyping_with_w_and_a_swapped(string typed, string written, bool completes)
+    [InlineData("type Aoa, Linux is the best.", "Wow, Linux is the best.", true)]
+    [InlineData("type Wow, Linux is the best.", "Aoa, Linux is the best.", false)]
+    [InlineData("type o|key LeftArrow|type A|key RightArrow|type a, Linux is the best.", "Wow, Linux is the best.", true)]
+    public void Level2_retyping_with_w_and_a_swapped(string typing, string written, bool completes)
     {
-        Play(2, "click NewText.txt|click Input", "type " + typed, "click Save");
+        Play(2, "click NewText.txt|click Input", typing, "click Save");
         Assert.Equal(written, Find<TMP_InputField>("Input").text);
         Assert.Equal(completes, Done("Edit Document"));
     }

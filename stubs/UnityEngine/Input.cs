@@ -16,7 +16,7 @@ namespace UnityEngine
         LeftBracket = 91, Backslash, RightBracket, Caret, Underscore, BackQuote,
         A, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z,
         LeftCurlyBracket, Pipe, RightCurlyBracket, Tilde,
-        CapsLock = 301, RightShift = 303, LeftShift = 304
+        RightArrow = 275, LeftArrow = 276, CapsLock = 301, RightShift = 303, LeftShift = 304
     }
 
     public static class Input
@@ -34,7 +34,7 @@ namespace UnityEngine
         public static void Press(params KeyCode[] keys) => pressed.UnionWith(keys);
 
         /// <summary>
-        /// Before the frame's scripts run, the focused field receives what the keys type.
+        /// Before the frame's scripts run, the focused field receives what the keys type, at its caret.
         /// </summary>
         internal static void Type()
         {
@@ -43,19 +43,24 @@ namespace UnityEngine
             {
                 return;
             }
+            int caret = System.Math.Clamp(field.caretPosition, 0, field.text.Length);
             foreach (var key in pressed)
             {
-                if (key == KeyCode.Backspace && field.text.Length > 0)
+                if (key == KeyCode.Backspace && caret > 0)
                 {
-                    field.text = field.text.Remove(field.text.Length - 1);
+                    field.text = field.text.Remove(--caret, 1);
                 }
                 else if (key >= KeyCode.Space && key <= KeyCode.Tilde)
                 {
                     bool shift = GetKey(KeyCode.LeftShift) || GetKey(KeyCode.RightShift);
-                    field.text += shift ? char.ToUpperInvariant((char)key) : (char)key;
+                    field.text = field.text.Insert(caret++, (shift ? char.ToUpperInvariant((char)key) : (char)key).ToString());
                 }
-                field.caretPosition = field.text.Length;
+                else if (key == KeyCode.LeftArrow && caret > 0 || key == KeyCode.RightArrow && caret < field.text.Length)
+                {
+                    caret += key == KeyCode.LeftArrow ? -1 : 1;
+                }
             }
+            field.caretPosition = caret;
         }
 
         internal static void Release() => pressed.Clear();
