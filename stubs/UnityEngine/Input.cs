@@ -55,9 +55,13 @@ namespace UnityEngine
                     bool shift = GetKey(KeyCode.LeftShift) || GetKey(KeyCode.RightShift);
                     field.text = field.text.Insert(caret++, (shift ? char.ToUpperInvariant((char)key) : (char)key).ToString());
                 }
-                else if (key == KeyCode.LeftArrow && caret > 0 || key == KeyCode.RightArrow && caret < field.text.Length)
+                else if (key == KeyCode.LeftArrow)
                 {
-                    caret += key == KeyCode.LeftArrow ? -1 : 1;
+                    caret = System.Math.Max(caret - 1, 0);
+                }
+                else if (key == KeyCode.RightArrow)
+                {
+                    caret = System.Math.Min(caret + 1, field.text.Length);
                 }
             }
             field.caretPosition = caret;
