@@ -76,7 +76,7 @@ public class task_manager : MonoBehaviour
         {
             if(task is TaskWhackAMole)
             {
-                ((TaskWhackAMole)task).Complete();
+                task.Complete();
             }
         }
     }
@@ -87,11 +87,11 @@ public class task_manager : MonoBehaviour
     {
         foreach (var task in tasks)
         {
-            if(task is TaskChangeWalpaper)
+            if(task is TaskChangeWalpaper wallpaper)
             {
-                if(((TaskChangeWalpaper)task).filename == filename)
+                if(wallpaper.filename == filename)
                 {
-                    ((TaskChangeWalpaper)task).Complete();
+                    wallpaper.Complete();
                 }
             }
         }
@@ -104,7 +104,7 @@ public class task_manager : MonoBehaviour
         {
             if(task is TaskInstallProgram)
             {
-                ((TaskInstallProgram)task).Complete();
+                task.Complete();
             }
         }
     }
@@ -133,9 +133,8 @@ public class task_manager : MonoBehaviour
         Debug.Log("trying to complete mail to with address: " + address + " subject: " + subject + " text: " + text);
         foreach (var task in tasks)
         {
-            if(task is TaskMailTo)
+            if(task is TaskMailTo mail)
             {
-                TaskMailTo mail = (TaskMailTo)task;
                 if(mail.address == address)
                 {
                     mail.Complete();
@@ -151,9 +150,8 @@ public class task_manager : MonoBehaviour
     {
         foreach (var task in tasks)
         {
-            if(task is TaskSentMoney)
+            if(task is TaskSentMoney sentMoney)
             {
-                TaskSentMoney sentMoney = (TaskSentMoney)task;
                 if(sentMoney.amount == amount && sentMoney.account == account && sentMoney.code == code)
                 {
                     sentMoney.Complete();
@@ -172,8 +170,7 @@ public class task_manager : MonoBehaviour
         {
             if(task is TaskEditDocument)
             {
-                TaskEditDocument editDocument = (TaskEditDocument)task;
-                editDocument.Complete();
+                task.Complete();
             }
         }
     }
@@ -184,7 +181,7 @@ public class task_manager : MonoBehaviour
         {
             if(task is TaskOpenRestartGraphicsDrivers)
             {
-                ((TaskOpenRestartGraphicsDrivers)task).Complete();
+                task.Complete();
             }
         }
     }
