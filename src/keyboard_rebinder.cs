@@ -17,9 +17,7 @@ public class Keyboard_rebinder : linux_moment
     {
         foreach (var tuple in tochange)
         {
-            KeyCode key1 = tuple.Item1;
-            KeyCode key2 = tuple.Item2;
-            key_bind_changer.SwapKeybinds(key1, key2);
+            key_bind_changer.SwapKeybinds(tuple.Item1, tuple.Item2);
         }
     }
 }

@@ -25,9 +25,7 @@ public class login_to_bank_button : MonoBehaviour
     {
         // The error text is cleared first, so an old error never stays after a successful attempt.
         errorText.text = "";
-        string msgUsername = usernameInput.text;
-        string msgPassword = passwordInput.text;
-        if (username == msgUsername && password == msgPassword)
+        if (username == usernameInput.text && password == passwordInput.text)
         {
             // The bank page is swapped in directly, because it has no URL in the browser's page
             // table.

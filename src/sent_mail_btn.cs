@@ -19,10 +19,7 @@ public class sent_mail_btn : MonoBehaviour
 
     public void OnClick()
     {
-        string toS = to.text;
-        string subjS = subject.text;
-        string bodyS = body.text;
         // The task manager decides whether the entered address, subject and body complete a task.
-        task_manager.instance.TryCompleteMailToTask(toS, subjS, bodyS);
+        task_manager.instance.TryCompleteMailToTask(to.text, subject.text, body.text);
     }
 }

@@ -54,6 +54,6 @@ public class settings : program
         image_icon.choosing_wallpaper = true;
         file_browser.instance.Setup();
         Desktop.instance.OpenApplication(downloads_folder.icon);
-        file_browser.instance.ShowFolder((downloads_folder as folder_icon));
+        file_browser.instance.ShowFolder(downloads_folder);
     }
 }
