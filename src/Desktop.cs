@@ -38,11 +38,11 @@ public class Desktop : MonoBehaviour
         // A bar icon is created only the first time an app opens. Later opens reuse it.
         if (!runningApplications.Contains(icon.Application))
         {
-            GameObject icon_1 = Instantiate(baricon, bottomBar.transform);
-            baricon icon_1_b = icon_1.GetComponent<baricon>();
-            icon_1_b.Application = icon.Application;
-            icon_1_b.SetImage(icon.sprite);
-            barIcons.Add(icon.Application, icon_1);
+            GameObject bar_icon = Instantiate(baricon, bottomBar.transform);
+            baricon bar_icon_script = bar_icon.GetComponent<baricon>();
+            bar_icon_script.Application = icon.Application;
+            bar_icon_script.SetImage(icon.sprite);
+            barIcons.Add(icon.Application, bar_icon);
             runningApplications.Add(icon.Application);
         }
     }
@@ -61,11 +61,11 @@ public class Desktop : MonoBehaviour
         if (!runningApplications.Contains(app))
         {
             Debug.LogError("Satan nás navštívil.");
-            GameObject icon_1 = Instantiate(baricon, bottomBar.transform);
-            baricon icon_1_b = icon_1.GetComponent<baricon>();
-            icon_1_b.Application = app;
-            icon_1_b.SetImage(app_icon.sprite);
-            barIcons.Add(app, icon_1);
+            GameObject bar_icon = Instantiate(baricon, bottomBar.transform);
+            baricon bar_icon_script = bar_icon.GetComponent<baricon>();
+            bar_icon_script.Application = app;
+            bar_icon_script.SetImage(app_icon.sprite);
+            barIcons.Add(app, bar_icon);
             runningApplications.Add(app);
         }
     }
